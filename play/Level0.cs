@@ -47,7 +47,7 @@ public static class Level0
 
 	static GameObject Prefab(string name, string tag, float radius)
 	{
-		GameObject prefab = new GameObject(name, true);
+		GameObject prefab = new GameObject(name, prefab: true);
 		prefab.tag = tag;
 		prefab.AddComponent<Collider2D>().radius = radius;
 		return prefab;
@@ -55,7 +55,7 @@ public static class Level0
 
 	static GameObject Plain(string name)
 	{
-		GameObject prefab = new GameObject(name, true);
+		GameObject prefab = new GameObject(name, prefab: true);
 		prefab.AddComponent<SpriteRenderer>();
 		return prefab;
 	}

@@ -35,11 +35,9 @@ while (!Engine.quitting && (line = Console.ReadLine()) != null)
 		Console.Error.WriteLine("not understood, skipped: " + line);
 		continue;
 	}
+	Input.keyDown = key;
 	for (int f = 0; f < frames && !Engine.quitting; f++, frame++)
-	{
-		Input.keyDown = f == 0 ? key : null;
 		Engine.Step();
-	}
 	Sprite sprite = GameObject.Find("hero").GetComponent<SpriteRenderer>().sprite;
 	Console.WriteLine("frame " + frame + " | " + GameObject.Find("Score").GetComponent<TextMesh>().text
 		+ " | " + GameObject.Find("Record").GetComponent<TextMesh>().text + " | hero " + sprite.name

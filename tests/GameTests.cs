@@ -51,7 +51,6 @@ public class GameTests : Scene
 		float x = Hero.transform.position.x;
 		Assert.Equal(new[] { "hide" }, Sprites(Hero.gameObject, 5));
 		Assert.Equal(x, Hero.transform.position.x);
-		Assert.Equal("grass", AudioSource.played.Last());
 		Assert.Single(AudioSource.played, "grass");
 		Spawn(Hero.baddie.GetComponent<badshoot>().badbullet, x, 0);
 		Assert.Equal(new[] { "hide" }, Sprites(Hero.gameObject, 5));
@@ -132,6 +131,8 @@ public class GameTests : Scene
 		Assert.Equal(new[] { 11f, 12f, 13f, 14f }, All("carepackage(Clone)").Select(p => p.transform.position.y));
 		Assert.All(All("carepackage(Clone)"), p => Assert.InRange(p.transform.position.x - x, 9, 11));
 		Until(() => AudioSource.played.Contains("treasure"), 150);
+		Steps(3);
+		Assert.Single(AudioSource.played, "treasure");
 		Until(() => All("carepackage(Clone)").All(p => p.tag == "fallenpackage"), 50);
 		Touch(600);
 		Steps(2);

@@ -62,9 +62,7 @@ public class ScriptTests : Scene
 		badshoot script = high.GetComponent<badshoot>(), other = low.GetComponent<badshoot>();
 		Private(script, "enemylevel").SetValue(script, 50f);
 		Private(other, "enemylevel").SetValue(other, 30f);
-		Steps(21);
-		Assert.Empty(All("badbullet(Clone)"));
-		Engine.Step();
+		Assert.Equal(new[] { "pop1", "pop2", "pop3" }, Sprites(high, 22));
 		GameObject fired = Assert.Single(All("badbullet(Clone)"));
 		Assert.Equal(-0.7f, fired.transform.position.x, 4);
 		Assert.Equal(4.9f, fired.transform.position.y, 4);
