@@ -40,7 +40,7 @@ while (!Engine.quitting && (line = Console.ReadLine()) != null)
 		Engine.Step();
 	Sprite sprite = GameObject.Find("hero").GetComponent<SpriteRenderer>().sprite;
 	Console.WriteLine("frame " + frame + " | " + GameObject.Find("Score").GetComponent<TextMesh>().text
-		+ " | " + GameObject.Find("Record").GetComponent<TextMesh>().text + " | hero " + sprite.name
+		+ " | " + GameObject.Find("Record").GetComponent<TextMesh>().text + " | hero " + sprite?.name
 		+ " | sounds: " + string.Join(" ", AudioSource.played) + " | "
 		+ string.Join(", ", Engine.live.GroupBy(g => g.name).Select(g => g.Key + " " + g.Count())));
 	AudioSource.played.Clear();
