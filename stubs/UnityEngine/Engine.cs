@@ -62,8 +62,11 @@ namespace UnityEngine
 		{
 			List<Collider2D> colliders = new List<Collider2D>();
 			foreach (GameObject g in scene)
-				if (!g.destroyed && g.GetComponent<Collider2D>() != null)
-					colliders.Add(g.GetComponent<Collider2D>());
+			{
+				Collider2D collider = g.GetComponent<Collider2D>();
+				if (!g.destroyed && collider != null)
+					colliders.Add(collider);
+			}
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
