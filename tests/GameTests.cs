@@ -52,7 +52,7 @@ public class GameTests : Scene
 		Assert.Equal(new[] { "hide" }, Sprites(Hero.gameObject, 5));
 		Assert.Equal(x, Hero.transform.position.x);
 		Assert.Single(AudioSource.played, "grass");
-		Spawn(Hero.baddie.GetComponent<badshoot>().badbullet, x, 0);
+		Spawn(BadBullet, x, 0);
 		Assert.Equal(new[] { "hide" }, Sprites(Hero.gameObject, 5));
 		Touch();
 		Assert.Equal(new[] { "run1" }, Sprites(Hero.gameObject, 1));
@@ -100,7 +100,7 @@ public class GameTests : Scene
 		Steps(99);
 		crouch first = Hero;
 		float best = first.transform.position.x * 12 + 64;
-		Spawn(first.baddie.GetComponent<badshoot>().badbullet, first.transform.position.x, 0);
+		Spawn(BadBullet, first.transform.position.x, 0);
 		Assert.Equal(new[] { "ohno1", "ohno2", "ohno3", "ohno4", "ohno5", "ohno6" }, Sprites(first.gameObject, 130));
 		Until(() => GameObject.Find("hero") != first.gameObject, 100);
 		Assert.Equal(best, PlayerPrefs.GetFloat("furthest"), 3);

@@ -22,6 +22,7 @@ public abstract class Scene
 	}
 
 	protected static crouch Hero { get { return GameObject.Find("hero").GetComponent<crouch>(); } }
+	protected static GameObject BadBullet { get { return Hero.baddie.GetComponent<badshoot>().badbullet; } }
 
 	protected static GameObject Spawn(GameObject prefab, float x, float y)
 	{

@@ -47,7 +47,7 @@ public class ScriptTests : Scene
 	[Fact]
 	public void BadflyMovesAQuarterLeftAStepAndGoesAfterForty()
 	{
-		GameObject shot = Spawn(Hero.baddie.GetComponent<badshoot>().badbullet, 0, 5);
+		GameObject shot = Spawn(BadBullet, 0, 5);
 		Steps(39);
 		Assert.Equal(-9.75f, shot.transform.position.x, 4);
 		Engine.Step();
