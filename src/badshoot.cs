@@ -77,7 +77,7 @@ public class badshoot : MonoBehaviour {
 		}
 		else if (popticker > -10)
 		{
-			if (enemylevel>40)
+			if (enemylevel>40 && alivedude)
 			{
 				// Spawns just left of and below the shooter so the shot heads toward the hero.
 				Instantiate (badbullet, new Vector3(transform.position.x - 0.7f,transform.position.y - 0.1f, transform.position.z), Quaternion.identity);

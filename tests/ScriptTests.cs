@@ -33,6 +33,7 @@ public class ScriptTests : Scene
 	{
 		GameObject shot = Spawn(Hero.bullet, 0, 5);
 		fly script = shot.GetComponent<fly>();
+		Engine.Step();
 		Until(() => (float)Private(script, "timeleft").GetValue(script) < 9, 15);
 		Wall("bullet", shot.transform.position);
 		Wall("badbullet", shot.transform.position);
@@ -57,11 +58,14 @@ public class ScriptTests : Scene
 	[Fact]
 	public void BadshootPopsUpFiresAboveLevelFortyAndDiesToABulletOrADrop()
 	{
-		GameObject high = Spawn(Hero.baddie, 0, 5), low = Spawn(Hero.baddie, 0, 10);
+		GameObject high = Spawn(Hero.baddie, 0, 5), low = Spawn(Hero.baddie, 0, 10), early = Spawn(Hero.baddie, 0, 15);
+		Spawn(Hero.bullet, 0, 15);
 		Engine.Step();
-		badshoot script = high.GetComponent<badshoot>(), other = low.GetComponent<badshoot>();
+		badshoot script = high.GetComponent<badshoot>(), other = low.GetComponent<badshoot>(), hit = early.GetComponent<badshoot>();
 		Private(script, "enemylevel").SetValue(script, 50f);
 		Private(other, "enemylevel").SetValue(other, 30f);
+		// Shot while still popping up, a level above forty does not fire.
+		Private(hit, "enemylevel").SetValue(hit, 50f);
 		Assert.Equal(new[] { "pop1", "pop2", "pop3" }, Sprites(high, 22));
 		GameObject fired = Assert.Single(All("badbullet(Clone)"));
 		Assert.Equal(-0.7f, fired.transform.position.x, 4);
