@@ -3,12 +3,12 @@ using UnityEngine;
 public class fly : MonoBehaviour {
 
 	/// <summary>
-	/// Field start values are rolled once per instance, giving random lifetime, spread and speed.
+	/// Start rolls these once per instance, giving random lifetime, spread and speed.
 	/// </summary>
-	float timeleft = Random.Range(10.0f, 17.0f);
+	float timeleft;
 	float adjusttimeleft;
-	float direction = Random.Range(-0.05f, 0.05f);
-	float speed = Random.Range(0.2f, 0.5f);
+	float direction;
+	float speed;
 
 	void OnTriggerEnter2D(Collider2D other)
 	{		
@@ -30,6 +30,9 @@ public class fly : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		timeleft = Random.Range(10.0f, 17.0f);
+		direction = Random.Range(-0.05f, 0.05f);
+		speed = Random.Range(0.2f, 0.5f);
 		gameObject.tag = "bullet";
 		// Lifetime is scaled by 0.25 / speed, so faster shots live fewer steps and reach a similar
 		// range.

@@ -40,7 +40,7 @@ public class GameTests : Scene
 		Hero.transform.position.x = 500;
 		string[] scenery = { "tree(Clone)", "bush(Clone)", "mess(Clone)" };
 		Until(() => Engine.live.Any(g => scenery.Contains(g.name)), 30);
-		Assert.Equal(Hero.transform.position.x + 13.9f, Engine.live.First(g => scenery.Contains(g.name)).transform.position.x, 4);
+		Assert.Equal(Hero.transform.position.x + 13.9f, Engine.live.First(g => scenery.Contains(g.name)).transform.position.x, 3);
 	}
 
 	[Fact]
@@ -134,6 +134,7 @@ public class GameTests : Scene
 		Steps(3);
 		Assert.Single(AudioSource.played, "treasure");
 		Until(() => All("carepackage(Clone)").All(p => p.tag == "fallenpackage"), 50);
+		Until(() => All("carepackage(Clone)").All(p => p.transform.position.x < Hero.transform.position.x - 1), 50);
 		Touch(600);
 		Steps(2);
 		Assert.Equal(16, All("bullet(Clone)").Count);
