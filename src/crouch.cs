@@ -214,9 +214,13 @@ public class crouch : MonoBehaviour {
 		else if (deadticker > 60)
 		{
 			spriteRenderer.sprite = ohno5;
-			// Both spawns run on every frame of this stage, about 12 times.
+			// Both spawn once, on the first frame of this stage.
+			if (firstbloke)
+			{
+			firstbloke = false;
 			Instantiate(corpse, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
 			Instantiate(bloke, new Vector3 (-6.665127f, transform.position.y, 0.4084262f), Quaternion.identity);
+			}
 		}
 		else
 		{
@@ -354,10 +358,7 @@ public class crouch : MonoBehaviour {
 				else
 				{
 				bullets--;
-				if (bullets < 1)
-				{
-					audio.PlayOneShot(boom);
-				}
+				audio.PlayOneShot(boom);
 				Instantiate (bullet, new Vector3(transform.position.x + 1,transform.position.y-0.3f,transform.position.z), Quaternion.identity);
 						Instantiate (bullet, new Vector3(transform.position.x + 1,transform.position.y-0.3f,transform.position.z), Quaternion.identity);
 						Instantiate (bullet, new Vector3(transform.position.x + 1,transform.position.y-0.3f,transform.position.z), Quaternion.identity);
