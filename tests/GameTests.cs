@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs of the game, played on level 0 as the start builds it, by touches, mouse and keys.
+// What the game does, played on level 0 as the start builds it, by touches, mouse and keys.
 public class GameTests : Scene
 {
 	// The first touch, on the right half: the run starts and the first round is fired.
